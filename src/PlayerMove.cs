@@ -100,17 +100,16 @@ public class PlayerMove : Singleton<PlayerMove>
                 Vector2 vectorCur = Singleton<InputMannager>.Instance.TransMoveToVetor2(currentInput);
                 float gapAngle = Vector2.Angle(vectorLast, vectorCur);
 
-                // Degrees per second, so the whole gap is covered in moveTime seconds: a 90 degree
-                // turn with moveTime 1 gives 90.
-                moveSpeed = gapAngle / moveTime;
+                // Radians per second, as currentAngle is in radians, so the whole gap is covered in
+                // moveTime seconds.
+                moveSpeed = gapAngle / 180 * Mathf.PI / moveTime;
                 _timer = 0;
                 canGetInput = false;
                 while (_timer < moveTime)
                 {
 
-                    // h is written only by FollowButton, so this step uses whatever axis value
-                    // that call last read.
-                    float angle = currentAngle - (h * moveSpeed * Time.deltaTime);
+                    // sign is 1 for a counter-clockwise turn, which raises the angle.
+                    float angle = currentAngle + (sign * moveSpeed * Time.deltaTime);
                     transform.position = getPosFromAngle(angle);
                     currentAngle = angle;
                     _timer += Time.deltaTime;
@@ -119,7 +118,8 @@ public class PlayerMove : Singleton<PlayerMove>
                 }
 
                 canGetInput = true;
-
+                // The next turn is measured from the side just reached.
+                lastMovement = currentInput;
             }
             else
             {

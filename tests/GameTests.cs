@@ -30,6 +30,27 @@ public class GameTests
     }
 
     [Fact]
+    public void TurnCoroutineCoversTheGapInMoveTimeOnce()
+    {
+        GameObject player = new GameObject("Player");
+        PlayerMove move = player.AddComponent<PlayerMove>();
+        player.SendMessage("Start");
+        var turn = (System.Collections.IEnumerator)typeof(PlayerMove)
+            .GetMethod("FixedFollowButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+            .Invoke(move, null);
+        Time.deltaTime = 0.25f;
+        Input.axes["Horizontal"] = 0;
+        Input.axes["Vertical"] = 1;
+        // Four frames turn RIGHT to UP; still holding UP then starts no second turn.
+        for (int frame = 0; frame < 8; frame++)
+        {
+            turn.MoveNext();
+        }
+        Assert.Equal(0, player.transform.position.x, 4);
+        Assert.Equal(4, player.transform.position.y, 4);
+    }
+
+    [Fact]
     public void ResetPositionActsOnlyBeforeStart()
     {
         GameObject player = new GameObject("Player");
