@@ -91,13 +91,13 @@ public class PlayerMove : Singleton<PlayerMove>
     {
         while (true)
         {
-            Movement currentInput = Singleton<InputMannager>.Instance.GetCurrentInput();
+            Movement currentInput = InputMannager.Instance.GetCurrentInput();
             Debug.Log(currentInput);
             if (currentInput != Movement.NONE && lastMovement != currentInput)
             {
-                float sign = Singleton<InputMannager>.Instance.GetMoveSign(currentInput, lastMovement);
-                Vector2 vectorLast = Singleton<InputMannager>.Instance.TransMoveToVetor2(lastMovement);
-                Vector2 vectorCur = Singleton<InputMannager>.Instance.TransMoveToVetor2(currentInput);
+                float sign = InputMannager.Instance.GetMoveSign(currentInput, lastMovement);
+                Vector2 vectorLast = InputMannager.Instance.TransMoveToVetor2(lastMovement);
+                Vector2 vectorCur = InputMannager.Instance.TransMoveToVetor2(currentInput);
                 float gapAngle = Vector2.Angle(vectorLast, vectorCur);
 
                 // Radians per second, as currentAngle is in radians, so the whole gap is covered in
@@ -131,11 +131,11 @@ public class PlayerMove : Singleton<PlayerMove>
 
     void FixFollowAxies()
     {
-        Movement curInput = Singleton<InputMannager>.Instance.GetCurrentInput();
+        Movement curInput = InputMannager.Instance.GetCurrentInput();
         if (curInput != Movement.NONE)
         {
 
-            Vector2 targetVector2 = Singleton<InputMannager>.Instance.TransMoveToVetor2(curInput);
+            Vector2 targetVector2 = InputMannager.Instance.TransMoveToVetor2(curInput);
             float gapAngle = Vector2.Angle(currentVector, targetVector2);
             Vector3 signSign = Vector3.Cross(targetVector2, currentVector);
             if (signSign.z > 0)
