@@ -59,13 +59,11 @@ public class PlayerMove : Singleton<PlayerMove>
 
     float AngleBetweenTwoPoints(Vector3 a, Vector3 b)
     {
-        float ret = Mathf.Atan2(a.y - b.y, a.x - b.x) * 180 / Mathf.PI;
-        return ret;
+        return Mathf.Atan2(a.y - b.y, a.x - b.x) * 180 / Mathf.PI;
     }
 
     void FollowMouse()
     {
-        Vector2 targetVector2 = MousePosition() - center;
         float angle = GetCurrentAngle() / 180 * Mathf.PI;
         transform.position = getPosFromAngle(angle);
     }

@@ -15,7 +15,7 @@ public class test : MonoBehaviour
         List<Circle> list = obj.GetComponent<CircleSpawner>().circleList;
         // nodes and types are read in pairs by index. Both arrays must be the same length, or
         // types[i] throws.
-        for (int i = 0, end = nodes.Length; i < end; i++)
+        for (int i = 0; i < nodes.Length; i++)
         {
             // Chart types count from 1 and CircleType from 0, so 1 is Up and 5 is Space.
             Circle circle = new Circle(nodes[i], (CircleType)(types[i] - 1));
