@@ -135,8 +135,8 @@ public class PlayerMove : Singleton<PlayerMove>
 
             Vector2 targetVector2 = InputMannager.Instance.TransMoveToVetor2(curInput);
             float gapAngle = Vector2.Angle(currentVector, targetVector2);
-            Vector3 signSign = Vector3.Cross(targetVector2, currentVector);
-            if (signSign.z > 0)
+            Vector3 cross = Vector3.Cross(targetVector2, currentVector);
+            if (cross.z > 0)
             {
                 gapAngle = -gapAngle;
             }
